@@ -508,6 +508,15 @@ namespace Dejumble
 			this.ResumeLayout(false);
 		}
         #endregion
+
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main() 
+		{
+			Application.Run(new Form1());
+		}
         //---------------------------------------------------------------------------------------------
         private void panelTitle_Paint_1(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
