@@ -26,7 +26,7 @@ namespace Dejumble
 			// 
 			this.labelHelp.Location = new System.Drawing.Point(10, 10);
 			this.labelHelp.Name = "labelHelp";
-			this.labelHelp.Size = new System.Drawing.Size(220, 215);
+			this.labelHelp.Size = new System.Drawing.Size(260, 300);
 			this.labelHelp.Text = "The eight tiles hold the letters of a scrambled eight-letter word. "
 				+ "Click tiles to spell a word: each tile gives its letter once a try.\n\n"
 				+ "Click Submit. A word of three letters or more from the dictionary earns ten points a letter "
@@ -39,7 +39,7 @@ namespace Dejumble
 			// buttonClose
 			// 
 			this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.buttonClose.Location = new System.Drawing.Point(85, 232);
+			this.buttonClose.Location = new System.Drawing.Point(105, 315);
 			this.buttonClose.Name = "buttonClose";
 			this.buttonClose.Size = new System.Drawing.Size(70, 25);
 			this.buttonClose.Text = "Close";
@@ -47,7 +47,7 @@ namespace Dejumble
 			// HelpForm
 			// 
 			this.AcceptButton = this.buttonClose;
-			this.ClientSize = new System.Drawing.Size(240, 268);
+			this.ClientSize = new System.Drawing.Size(280, 350);
 			this.Controls.Add(this.labelHelp);
 			this.Controls.Add(this.buttonClose);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
