@@ -301,21 +301,30 @@ namespace Dejumble.Tests
 			}
 		}
 
+		/// <summary>
+		/// Opens the dialog T through the handler, closes it, and tells whether the clock ran while
+		/// it was open.
+		/// </summary>
+		static bool ClockRanWhileOpen<T>(Form1 form, string handler) where T : Form
+		{
+			Timer timer = Get<Timer>(form, "timer");
+			bool bRunning = true;
+			WhenShown<T>(delegate { bRunning = timer.Enabled; });
+			Handle(form, handler);
+			return bRunning;
+		}
+
 		[Fact]
 		public void HelpPausesTheClockWhileOpenAndLeavesItAsItWas()
 		{
 			using(Form1 form = StartGame())
 			{
 				Timer timer = Get<Timer>(form, "timer");
-				bool bRunningWhileOpen = true;
-				WhenShown<HelpForm>(delegate { bRunningWhileOpen = timer.Enabled; });
-				Handle(form, "menuItemHelp_Click");
-				Assert.False(bRunningWhileOpen);
+				Assert.False(ClockRanWhileOpen<HelpForm>(form, "menuItemHelp_Click"));
 				Assert.True(timer.Enabled);
 
 				timer.Enabled = false;
-				WhenShown<HelpForm>(delegate { });
-				Handle(form, "menuItemHelp_Click");
+				ClockRanWhileOpen<HelpForm>(form, "menuItemHelp_Click");
 				Assert.False(timer.Enabled);
 			}
 		}
@@ -325,12 +334,8 @@ namespace Dejumble.Tests
 		{
 			using(Form1 form = StartGame())
 			{
-				Timer timer = Get<Timer>(form, "timer");
-				bool bRunningWhileOpen = true;
-				WhenShown<AboutForm>(delegate { bRunningWhileOpen = timer.Enabled; });
-				Handle(form, "menuItemAbout_Click");
-				Assert.False(bRunningWhileOpen);
-				Assert.True(timer.Enabled);
+				Assert.False(ClockRanWhileOpen<AboutForm>(form, "menuItemAbout_Click"));
+				Assert.True(Get<Timer>(form, "timer").Enabled);
 			}
 		}
 
