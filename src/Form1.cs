@@ -523,6 +523,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("title.JPG");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0,0);
+			bmp.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		private void Form1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -530,6 +531,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("background.jpg");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0,0);
+			bmp.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		private void panelTitle_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -537,6 +539,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("title.jpg");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0, 0);
+			bmp.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		private void panelSubmit_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -544,6 +547,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("Submit.png");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0,0);
+			bmp.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		private void panelTarget_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -551,6 +555,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("targetImage.png");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0,0);
+			bmp.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		private void panelLevel_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -558,6 +563,7 @@ namespace Dejumble
             Bitmap bmp = ImageLoader.LoadBitmap("level.png");
             Graphics g = e.Graphics;
 			g.DrawImage(bmp, 0,0);
+			bmp.Dispose();
 		}
 
 		//---------------------------------------------------------------------------------------------
@@ -820,6 +826,7 @@ namespace Dejumble
                formResults = new formResult(this.m_iPossibleWords, this.m_iWordsFound, this.m_iPointsEarned, iTimeScore, m_strOriginalRandomWord.ToUpper());
                formResults.Owner = this;
                formResults.ShowDialog();
+               formResults.Dispose();
 
                m_iPointsEarned += iTimeScore;
                m_iLevel++;
@@ -1020,6 +1027,7 @@ namespace Dejumble
 
 			Graphics g = e.Graphics;
 			g.DrawImage(bmpResult, 0,0);
+			bmpResult.Dispose();
 		}
 		//---------------------------------------------------------------------------------------------
 		//---------------------------------------------------------------------------------------------
@@ -1121,6 +1129,7 @@ namespace Dejumble
 			formHelp = new HelpForm();
 
 			formHelp.ShowDialog();
+			formHelp.Dispose();
 			this.timer.Enabled = bTimerWasEnabled;
 		}
 		//---------------------------------------------------------------------------------------------
@@ -1130,6 +1139,7 @@ namespace Dejumble
 			this.timer.Enabled = false;
 			formAbout = new AboutForm();
             formAbout.ShowDialog();
+            formAbout.Dispose();
 			this.timer.Enabled = bTimerWasEnabled;
 		}
 

@@ -192,6 +192,7 @@ namespace Dejumble.Tests
 				WhenShown<formResult>(delegate(formResult dialog) { results = dialog.Controls["labelResults"].Text; });
 				Submit(form, word);
 
+				Assert.True(Get<Form>(form, "formResults").IsDisposed);
 				Assert.Equal("The word: " + word + "\nWords found: 1 of " + iPossible + "\nPoints: 80\nTime bonus: " + iBonus, results);
 				Assert.Equal((80 + iBonus).ToString(), Text(form, "labelPointsValue"));
 				Assert.Equal("2", Text(form, "labelLevel"));
@@ -322,6 +323,7 @@ namespace Dejumble.Tests
 				Timer timer = Get<Timer>(form, "timer");
 				Assert.False(ClockRanWhileOpen<HelpForm>(form, "menuItemHelp_Click"));
 				Assert.True(timer.Enabled);
+				Assert.True(Get<Form>(form, "formHelp").IsDisposed);
 
 				timer.Enabled = false;
 				ClockRanWhileOpen<HelpForm>(form, "menuItemHelp_Click");
@@ -336,6 +338,7 @@ namespace Dejumble.Tests
 			{
 				Assert.False(ClockRanWhileOpen<AboutForm>(form, "menuItemAbout_Click"));
 				Assert.True(Get<Timer>(form, "timer").Enabled);
+				Assert.True(Get<Form>(form, "formAbout").IsDisposed);
 			}
 		}
 
