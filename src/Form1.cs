@@ -8,14 +8,14 @@ namespace Dejumble
 	public class Form1 : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MainMenu mainMenu;
+		private System.Windows.Forms.MenuItem menuItemMenu;
+		private System.Windows.Forms.MenuItem menuItemNewGame;
 		private System.Windows.Forms.MenuItem menuItemHelp;
 		private System.Windows.Forms.MenuItem menuItemAbout;
-		private System.Windows.Forms.MenuItem menuItem9;
+		private System.Windows.Forms.MenuItem menuItemSeparator;
 		private System.Windows.Forms.MenuItem menuItemOptions;
-		private System.Windows.Forms.MenuItem menuItem7;
+		private System.Windows.Forms.MenuItem menuItemExit;
 		private System.Windows.Forms.Panel panelSubmit;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Panel panel2;
@@ -29,7 +29,7 @@ namespace Dejumble
 		private System.Windows.Forms.Label labelTargetCount;
 		private System.Windows.Forms.Panel panelResult;
 		private System.Windows.Forms.Panel panelTarget;
-		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem menuItemLevel;
 		private System.Windows.Forms.MenuItem menuItemAmateur;
 		private System.Windows.Forms.MenuItem menuItemPro;
 		private System.Windows.Forms.MenuItem menuItemChampion;
@@ -43,7 +43,7 @@ namespace Dejumble
 		private System.Windows.Forms.Label labelPointsText;
 		private System.Windows.Forms.Label labelPointsValue;
 		private System.Windows.Forms.MenuItem menuItemSound;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelTime;
 
 		int m_iPossibleWords = 0;
 		int m_iWordsFound = 0;
@@ -190,19 +190,19 @@ namespace Dejumble
         /// </summary>
 		private void InitializeComponent()
 		{
-			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.mainMenu = new System.Windows.Forms.MainMenu();
+			this.menuItemMenu = new System.Windows.Forms.MenuItem();
+			this.menuItemNewGame = new System.Windows.Forms.MenuItem();
 			this.menuItemHelp = new System.Windows.Forms.MenuItem();
 			this.menuItemAbout = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.menuItemSeparator = new System.Windows.Forms.MenuItem();
 			this.menuItemOptions = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuItemLevel = new System.Windows.Forms.MenuItem();
 			this.menuItemAmateur = new System.Windows.Forms.MenuItem();
 			this.menuItemPro = new System.Windows.Forms.MenuItem();
 			this.menuItemChampion = new System.Windows.Forms.MenuItem();
 			this.menuItemSound = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuItemExit = new System.Windows.Forms.MenuItem();
 			this.panelSubmit = new System.Windows.Forms.Panel();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.panel2 = new System.Windows.Forms.Panel();
@@ -223,27 +223,27 @@ namespace Dejumble
 			this.panelTitle = new System.Windows.Forms.Panel();
 			this.labelPointsText = new System.Windows.Forms.Label();
 			this.labelPointsValue = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labelTime = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
-			// mainMenu1
+			// mainMenu
 			// 
-			this.mainMenu1.MenuItems.Add(this.menuItem1);
-			this.mainMenu1.MenuItems.Add(this.menuItem7);
+			this.mainMenu.MenuItems.Add(this.menuItemMenu);
+			this.mainMenu.MenuItems.Add(this.menuItemExit);
 			// 
-			// menuItem1
+			// menuItemMenu
 			// 
-			this.menuItem1.MenuItems.Add(this.menuItem2);
-			this.menuItem1.MenuItems.Add(this.menuItemHelp);
-			this.menuItem1.MenuItems.Add(this.menuItemAbout);
-			this.menuItem1.MenuItems.Add(this.menuItem9);
-			this.menuItem1.MenuItems.Add(this.menuItemOptions);
-			this.menuItem1.Text = "Menu";
+			this.menuItemMenu.MenuItems.Add(this.menuItemNewGame);
+			this.menuItemMenu.MenuItems.Add(this.menuItemHelp);
+			this.menuItemMenu.MenuItems.Add(this.menuItemAbout);
+			this.menuItemMenu.MenuItems.Add(this.menuItemSeparator);
+			this.menuItemMenu.MenuItems.Add(this.menuItemOptions);
+			this.menuItemMenu.Text = "Menu";
 			// 
-			// menuItem2
+			// menuItemNewGame
 			// 
-			this.menuItem2.Text = "New Game";
-			this.menuItem2.Click += new System.EventHandler(this.menuItemNewGame_Click);
+			this.menuItemNewGame.Text = "New Game";
+			this.menuItemNewGame.Click += new System.EventHandler(this.menuItemNewGame_Click);
 			// 
 			// menuItemHelp
 			// 
@@ -255,23 +255,23 @@ namespace Dejumble
 			this.menuItemAbout.Text = "About";
 			this.menuItemAbout.Click += new System.EventHandler(this.menuItemAbout_Click);
 			// 
-			// menuItem9
+			// menuItemSeparator
 			// 
-			this.menuItem9.Text = "-";
+			this.menuItemSeparator.Text = "-";
 			// 
 			// menuItemOptions
 			// 
-			this.menuItemOptions.MenuItems.Add(this.menuItem6);
+			this.menuItemOptions.MenuItems.Add(this.menuItemLevel);
 			this.menuItemOptions.MenuItems.Add(this.menuItemSound);
 			this.menuItemOptions.Text = "Options";
 			this.menuItemOptions.Click += new System.EventHandler(this.menuItemOptions_Click);
 			// 
-			// menuItem6
+			// menuItemLevel
 			// 
-			this.menuItem6.MenuItems.Add(this.menuItemAmateur);
-			this.menuItem6.MenuItems.Add(this.menuItemPro);
-			this.menuItem6.MenuItems.Add(this.menuItemChampion);
-			this.menuItem6.Text = "Level";
+			this.menuItemLevel.MenuItems.Add(this.menuItemAmateur);
+			this.menuItemLevel.MenuItems.Add(this.menuItemPro);
+			this.menuItemLevel.MenuItems.Add(this.menuItemChampion);
+			this.menuItemLevel.Text = "Level";
 			// 
 			// menuItemAmateur
 			// 
@@ -295,10 +295,10 @@ namespace Dejumble
 			this.menuItemSound.Text = "Sound";
 			this.menuItemSound.Click += new System.EventHandler(this.menuItemSound_Click);
 			// 
-			// menuItem7
+			// menuItemExit
 			// 
-			this.menuItem7.Text = "Exit";
-			this.menuItem7.Click += new System.EventHandler(this.menuItemExit_Click);
+			this.menuItemExit.Text = "Exit";
+			this.menuItemExit.Click += new System.EventHandler(this.menuItemExit_Click);
 			// 
 			// panelSubmit
 			// 
@@ -463,15 +463,15 @@ namespace Dejumble
 			this.labelPointsValue.Name = "labelPointsValue";
 			this.labelPointsValue.Size = new System.Drawing.Size(44, 14);
 			// 
-			// label1
+			// labelTime
 			// 
-			this.label1.BackColor = System.Drawing.Color.Black;
-			this.label1.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
-			this.label1.ForeColor = System.Drawing.Color.White;
-			this.label1.Location = new System.Drawing.Point(10, 57);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(38, 15);
-			this.label1.Text = "Time";
+			this.labelTime.BackColor = System.Drawing.Color.Black;
+			this.labelTime.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+			this.labelTime.ForeColor = System.Drawing.Color.White;
+			this.labelTime.Location = new System.Drawing.Point(10, 57);
+			this.labelTime.Name = "labelTime";
+			this.labelTime.Size = new System.Drawing.Size(38, 15);
+			this.labelTime.Text = "Time";
 			// 
 			// Form1
 			// 
@@ -480,7 +480,7 @@ namespace Dejumble
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.White;
 			this.ClientSize = new System.Drawing.Size(240, 268);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.labelTime);
 			this.Controls.Add(this.labelPointsValue);
 			this.Controls.Add(this.labelPointsText);
 			this.Controls.Add(this.panelTitle);
@@ -500,7 +500,7 @@ namespace Dejumble
 			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.panelSubmit);
-			this.Menu = this.mainMenu1;
+			this.Menu = this.mainMenu;
 			this.Name = "Form1";
 			this.Text = "UnJumble";
 			this.Load += new System.EventHandler(this.Form1_Load);
