@@ -164,8 +164,7 @@ namespace Dejumble
 			for(int i=0; i<8; i++)
 			{
 			
-				string fileName = "blank.jpg";
-				Bitmap bmp = ImageLoader.LoadBitmap(fileName);
+				Bitmap bmp = ImageLoader.LoadBitmap("blank.jpg");
 				this.m_bmpPanelBitmaps.SetValue(bmp, i);
 				Panel panel = (Panel)m_oAlphabetPanels.GetValue(i);
 				panel.Invalidate();
@@ -588,7 +587,7 @@ namespace Dejumble
 			LoadWord();
 		}
 		//---------------------------------------------------------------------------------------------
-		public void ComputeTargetWordsAndTime(ref int iTargetPoints, ref int iTargetTime, int possibleWordsCount)
+		public void ComputeTargetWordsAndTime(ref int iTargetPoints, ref int iTargetTime, int possibleWordsLetterCount)
 		{
 			double minimumPercentage = 0.1;
 
@@ -619,9 +618,8 @@ namespace Dejumble
 			if(minimumPercentage >= 1)
 				minimumPercentage = 1;
 
-			// The count passed in is a total of letters across all possible words, not a number of
-			// words. The cast truncates toward zero, so 37.8 becomes 37.
-			iTargetPoints = (int)( possibleWordsCount * minimumPercentage);
+			// The cast truncates toward zero, so 37.8 becomes 37.
+			iTargetPoints = (int)( possibleWordsLetterCount * minimumPercentage);
 
 			// Every level needs at least 10 points. This floor also covers Amateur at low levels,
 			// where the share can round down to zero.
@@ -685,7 +683,7 @@ namespace Dejumble
 			char[] aryChars = m_strCurrentWord.ToUpper().ToCharArray();
 			for(int i=0; i<8; i++)
 			{
-				int iChar = (int)aryChars[i];
+				int iChar = aryChars[i];
 				Panel panel = (Panel)m_oAlphabetPanels.GetValue(i);
 				// Subtracting 65 maps 'A' to slot 0, matching the order in which
 				// LoadAlphabetBitmapsInArray filled the table.
